@@ -570,6 +570,7 @@ namespace WRPN
 			}
 
 			// Program is done, clear running flag
+			cs.PrgmRunning = false;
 			ProcessPacket(c.ProcessKey(-1));
 		}
 

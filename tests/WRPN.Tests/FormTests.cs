@@ -172,6 +172,133 @@ namespace WRPN.Tests
             next.Close();
         }
 
+        private void WaitForTheRun()
+        {
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while ((State.PrgmRunning || Display.StartsWith("Running")) && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            for (int i = 0; i < 20; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+        }
+
+        private void Run(double x, double y, params string[] lines)
+        {
+            State.PrgmMemory.Clear();
+            State.PrgmMemory.AddRange(lines);
+            State.PrgmPosition = 0;
+            State.Stack.Y.FVal = y;
+            State.Stack.X.FVal = x;
+            Press(fm.BnRS);
+            WaitForTheRun();
+        }
+
+        [Fact]
+        public void ProgramKeyedThenRunByRS()
+        {
+            Press(fm.BnGKey, fm.BnRS, fm.BnGKey, fm.BnGTO, fm.BnA, fm.Bn2, fm.BnMul, fm.BnGKey, fm.BnGSB);
+            Assert.Equal("004-    43 21", Display);
+            Assert.Equal(new[] { "43 22 0A", "      02", "      20", "   43 21" }, State.PrgmMemory);
+            Press(fm.BnGKey, fm.BnRS, fm.Bn2, fm.Bn1, fm.BnRS);
+            WaitForTheRun();
+            Assert.Equal("42.000", Display);
+            Assert.Equal(0, State.PrgmPosition);
+
+            // GSB label from the keyboard, then SST one line at a time.
+            Press(fm.BnGSB, fm.BnA);
+            WaitForTheRun();
+            Assert.Equal("84.000", Display);
+            Press(fm.BnSST, fm.BnSST);
+            Assert.Equal("2", Display);
+            Press(fm.BnSST);
+            Assert.Equal("168.000", Display);
+        }
+
+        [Fact]
+        public void FalseTestsSkipTheNextLine()
+        {
+            // Each test with X and Y that make it true, then with X and Y that make it false.
+            string[][] tests =
+            {
+                new[] { "   43 00", "1", "2", "2", "2" }, new[] { "   43 01", "1", "2", "3", "2" },
+                new[] { "   43 02", "-1", "0", "0", "0" }, new[] { "   43 03", "3", "2", "2", "2" },
+                new[] { "   43 30", "1", "0", "0", "0" }, new[] { "   43 48", "1", "0", "0", "0" },
+                new[] { "   43 49", "2", "2", "1", "2" }, new[] { "   43 40", "0", "0", "1", "0" }
+            };
+            foreach (string[] t in tests)
+            {
+                // The test, then g SF 0 that runs only when it is true.
+                for (int i = 1; i <= 3; i += 2)
+                {
+                    State.Flags[0] = false;
+                    Run(double.Parse(t[i]), double.Parse(t[i + 1]), t[0], "43 04 00");
+                    Assert.Equal(i == 1, State.Flags[0]);
+                }
+            }
+
+            // F? and B? test, DSZ skips when I reaches zero.
+            State.Flags[2] = true;
+            Run(3, 0, "43 06 02", "      01", "43 06 01", "      02");
+            Assert.Equal("1.000", Display);
+            State.OpMode = CalcState.CalcOpMode.Hex;
+            State.Stack.Y.BiVal = new BigInt(5, 16, BigInt.ArithMode.TwosComp);
+            State.Stack.X.BiVal = new BigInt(1, 16, BigInt.ArithMode.TwosComp);
+            State.PrgmMemory.Clear();
+            State.PrgmMemory.AddRange(new[] { "   42 06", "      07", "      00", "   42 06", "      09" });
+            State.PrgmPosition = 0;
+            Press(fm.BnRS);
+            WaitForTheRun();
+            // Bit 1 of 5 is clear, so 7 is skipped; bit 0 of 1 is set, so 9 is keyed.
+            Assert.Equal("0009 h", Display);
+            Assert.Equal(0L, State.Stack.Y.BiVal.ToLong());
+            State.OpMode = CalcState.CalcOpMode.Float;
+            State.RegIndex.FVal = 2;
+            Run(0, 0, "   43 23", "      07", "   43 23", "      08", "      09");
+            Assert.Equal(9.0, State.Stack.X.FVal);
+            Assert.Equal(7.0, State.Stack.Y.FVal);
+            Assert.Equal(0.0, State.RegIndex.FVal);
+        }
+
+        [Fact]
+        public void SubroutinesReturnAndErrorsStopTheRun()
+        {
+            // GSB I, nested GSB and RTN; R/S stops and goes on.
+            State.RegIndex.FVal = 1;
+            Run(0, 0, "   21 32", "      01", "      31", "      02", "   43 21", "43 22 01", "   21 02", "      03",
+                "   43 21", "43 22 02", "      04", "   43 21");
+            Assert.Equal("1.000", Display);
+            Assert.Equal(3.0, State.Stack.Y.FVal);
+            Assert.Equal(4.0, State.Stack.Z.FVal);
+            Press(fm.BnRS);
+            WaitForTheRun();
+            Assert.Equal(2.0, State.Stack.X.FVal);
+            Assert.Equal(0, State.PrgmPosition);
+
+            // A fifth pending GSB is Error 5, a missing label Error 4; the display keeps them.
+            Run(0, 0, "43 22 00", "   21 00");
+            Assert.Equal("Error 5", Display);
+            Assert.Equal(4, State.PrgmRetStack.Count);
+            Press(fm.BnON);
+            Run(0, 0, "   22 05");
+            Assert.Equal("Error 4", Display);
+            Press(fm.BnON);
+            Assert.Equal("0.000", Display);
+        }
+
+        [Fact]
+        public void FlagKeysMoveTheFlagsMenu()
+        {
+            Press(fm.BnGKey, fm.Bn4, fm.Bn1);
+            Assert.True(fm.tsmiFlagsUser1.Checked);
+            Press(fm.BnGKey, fm.Bn5, fm.Bn3);
+            Assert.False(fm.tsmiFlagsZeros.Checked);
+        }
+
         [Fact]
         public void AboutAndBackPanelOpen()
         {
