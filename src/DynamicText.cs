@@ -61,7 +61,11 @@ namespace WRPN
                 // The loop ends one step past the fit, so the size backs off. An exit at 21 gives
                 // 19.75.
                 fSize = fSize - 1.25F;
+                // Mono fits a multiline box's height to its font; the box keeps the height it was
+                // given, since that height caps the next font.
+                int height = Height;
                 Font = new Font(Font.FontFamily, fSize);
+                Height = height;
                 grDevice.Dispose();
             }
         } // DynamicText_TextChanged
