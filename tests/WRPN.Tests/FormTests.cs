@@ -84,8 +84,12 @@ namespace WRPN.Tests
         [Fact]
         public void ButtonsCalculate()
         {
+            int height = ((TextBox)typeof(fmMain).GetField("tbDisplay", Private).GetValue(fm)).Height;
             Press(fm.Bn1, fm.BnDp, fm.Bn5, fm.BnEnt, fm.Bn2, fm.BnMul);
             Assert.Equal("3.000", Display);
+
+            // The display keeps its box while its font follows the text.
+            Assert.Equal(height, ((TextBox)typeof(fmMain).GetField("tbDisplay", Private).GetValue(fm)).Height);
         }
 
         [Fact]
