@@ -137,7 +137,9 @@ namespace WRPN.Tests
             Type(Keys.D4, Keys.D2);
             fm.tsmiModeHex.PerformClick();
             Call("LoadState", defaults);
-            Assert.Equal(new CalcState().Serialize().Substring(80), State.Serialize().Substring(80));
+            string expected = new CalcState().Serialize();
+            string actual = State.Serialize();
+            Assert.Equal(expected.Substring(expected.IndexOf("-->")), actual.Substring(actual.IndexOf("-->")));
         }
 
         [Fact]
