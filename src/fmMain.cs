@@ -1390,8 +1390,9 @@ namespace WRPN
 
 		protected override void WndProc(ref System.Windows.Forms.Message m)
 		{
-			// Turn off full window dragging while sizing to remove screen shearing
-			if (m.Msg == WM_SYSCOMMAND)
+			// Turn off full window dragging while sizing to remove screen shearing; the setting
+			// lives in Windows' user32, which other systems lack
+			if (m.Msg == WM_SYSCOMMAND && Environment.OSVersion.Platform == PlatformID.Win32NT)
 			{
 				if ((m.WParam.ToInt32() & 0xFFF0) == SC_SIZE)
 				{

@@ -79,6 +79,10 @@ namespace WRPN.Tests
             Application.DoEvents();
             Assert.True(fm.BnA.Width > width * 3 / 2);
             Assert.True(fm.BnEnt.Height > fm.BnA.Height * 2);
+
+            // Sizing by the window's frame comes in as the system command SC_SIZE.
+            Message size = Message.Create(fm.Handle, 0x0112, (IntPtr)61440, IntPtr.Zero);
+            typeof(fmMain).GetMethod("WndProc", Private).Invoke(fm, new object[] { size });
         }
 
         [Fact]
