@@ -912,9 +912,8 @@ namespace WRPN
         /// </summary>
         private void IntegerBinary(Func<BigInt, BigInt, BigInt> op, bool carry, bool overflow, bool divides)
         {
-            if (IsFloat)
+            if (FloatRefused())
             {
-                SetError(0);
                 return;
             }
             BigInt x = Fit(cs.Stack.X.BiVal, cs.WordSize);
@@ -933,9 +932,8 @@ namespace WRPN
         /// </summary>
         private void IntegerUnary(Action<BigInt> op, bool carry, bool overflow = false)
         {
-            if (IsFloat)
+            if (FloatRefused())
             {
-                SetError(0);
                 return;
             }
             BigInt v = Fit(cs.Stack.X.BiVal, cs.WordSize);
@@ -972,9 +970,8 @@ namespace WRPN
         /// </summary>
         private long BitNumber(int limit)
         {
-            if (IsFloat)
+            if (FloatRefused())
             {
-                SetError(0);
                 return -1;
             }
             long n = BigInt.AbsoluteValue(Fit(cs.Stack.X.BiVal, cs.WordSize)).ToLong();
@@ -1025,9 +1022,8 @@ namespace WRPN
 
         private void LeftJustify()
         {
-            if (IsFloat)
+            if (FloatRefused())
             {
-                SetError(0);
                 return;
             }
             BigInt[] r = BigInt.LeftJustify(Fit(cs.Stack.X.BiVal, cs.WordSize));
@@ -1074,9 +1070,8 @@ namespace WRPN
         /// </summary>
         private void DoubleMultiply()
         {
-            if (IsFloat)
+            if (FloatRefused())
             {
-                SetError(0);
                 return;
             }
             int size = cs.WordSize;
@@ -1092,9 +1087,8 @@ namespace WRPN
         /// </summary>
         private void DoubleDivide(bool remainder)
         {
-            if (IsFloat)
+            if (FloatRefused())
             {
-                SetError(0);
                 return;
             }
             int size = cs.WordSize;
@@ -1128,6 +1122,18 @@ namespace WRPN
                 cs.Stack.Pop();
                 cs.WordSize = n == 0 ? 64 : (int)n;
             }
+        }
+
+        /// <summary>
+        /// The integer-only keys are improper math in Float mode: Error 0.
+        /// </summary>
+        private bool FloatRefused()
+        {
+            if (IsFloat)
+            {
+                SetError(0);
+            }
+            return IsFloat;
         }
 
         private int Compare(bool withY)
