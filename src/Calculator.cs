@@ -992,8 +992,10 @@ namespace WRPN
             }
             if (key == 6)
             {
-                // B? tests bit X of Y and leaves the stack as it is.
-                Test(Fit(cs.Stack.Y.BiVal, cs.WordSize).BitTest((int)n));
+                // B? tests bit X of Y; the stack drops as for SB and CB.
+                BigInt y = Fit(cs.Stack.Y.BiVal, cs.WordSize);
+                Drop(NewRegister(y));
+                Test(y.BitTest((int)n));
                 return;
             }
             IntegerBinary((y, x) =>

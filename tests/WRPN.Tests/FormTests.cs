@@ -263,9 +263,10 @@ namespace WRPN.Tests
             State.PrgmPosition = 0;
             Press(fm.BnRS);
             WaitForTheRun();
-            // Bit 1 of 5 is clear, so 7 is skipped; bit 0 of 1 is set, so 9 is keyed.
+            // Bit 1 of 5 is clear, so 7 is skipped; B? drops the stack, so bit 0 of 5 is tested
+            // next: it is set, so 9 is keyed.
             Assert.Equal("0009 h", Display);
-            Assert.Equal(0L, State.Stack.Y.BiVal.ToLong());
+            Assert.Equal(5L, State.Stack.Y.BiVal.ToLong());
             State.OpMode = CalcState.CalcOpMode.Float;
             State.RegIndex.FVal = 2;
             Run(0, 0, "   43 23", "      07", "   43 23", "      08", "      09");
