@@ -94,6 +94,7 @@ namespace WRPN
         #region Private Vars
         private CalcState cs;
         private bool pfvSingleStep;
+        private readonly object pfvLock = new object();    // fmMain's run thread and UI thread key one at a time
 
         private List<int> pfvKeys;      // The keys of the instruction still being keyed
         private string pfvEntry;        // The digits being keyed into X, null when none are
@@ -132,28 +133,31 @@ namespace WRPN
         /// </summary>
         public DisplayPacket ProcessKey(int keyCode)
         {
-            DisplayPacket p = new DisplayPacket();
-            if (keyCode >= 0)
+            lock (pfvLock)
             {
-                string before = ModeSummary();
-                if (pfvError != null)
+                DisplayPacket p = new DisplayPacket();
+                if (keyCode >= 0)
                 {
-                    // The key that clears an error does nothing else, as on the calculator.
-                    pfvError = null;
-                    pfvKeys.Clear();
-                }
-                else
-                {
-                    Press(keyCode, p);
-                    p.Beep = pfvError != null;
-                }
+                    string before = ModeSummary();
+                    if (pfvError != null)
+                    {
+                        // The key that clears an error does nothing else, as on the calculator.
+                        pfvError = null;
+                        pfvKeys.Clear();
+                    }
+                    else
+                    {
+                        Press(keyCode, p);
+                        p.Beep = pfvError != null;
+                    }
 
-                // The Mode menu only sets OpMode, so the other form of every value is kept
-                // current after each key.
-                cs.SyncValues();
-                p.MenuNeedsUpdating = before != ModeSummary();
+                    // The Mode menu only sets OpMode, so the other form of every value is kept
+                    // current after each key.
+                    cs.SyncValues();
+                    p.MenuNeedsUpdating = before != ModeSummary();
+                }
+                return Fill(p);
             }
-            return Fill(p);
         }
 
         /// <summary>
@@ -162,38 +166,41 @@ namespace WRPN
         /// </summary>
         public void ImportRawDisplay(string text)
         {
-            string t = text.Trim();
-            Register r;
-            if (IsFloat)
+            lock (pfvLock)
             {
-                r = NewRegister(double.Parse(t, NumberStyles.Float, CultureInfo.CurrentCulture));
-            }
-            else
-            {
-                t = t.Trim('.');
-                if (t.EndsWith(BaseLetter(cs.OpMode)))
+                string t = text.Trim();
+                Register r;
+                if (IsFloat)
                 {
-                    t = t.Substring(0, t.Length - 1);
+                    r = NewRegister(double.Parse(t, NumberStyles.Float, CultureInfo.CurrentCulture));
                 }
-                t = t.Trim().TrimEnd('.').Replace(" ", "").ToLower();
-                string digits = t.StartsWith("-") && cs.OpMode == CalcState.CalcOpMode.Dec ? t.Substring(1) : t;
-                if (digits.Length == 0 || digits.TrimStart("0123456789abcdef".Substring(0, Radix).ToCharArray()).Length > 0)
+                else
                 {
-                    throw new FormatException("\"" + text + "\" is not a number in " + cs.OpMode.ToString() + " mode");
+                    t = t.Trim('.');
+                    if (t.EndsWith(BaseLetter(cs.OpMode)))
+                    {
+                        t = t.Substring(0, t.Length - 1);
+                    }
+                    t = t.Trim().TrimEnd('.').Replace(" ", "").ToLower();
+                    string digits = t.StartsWith("-") && cs.OpMode == CalcState.CalcOpMode.Dec ? t.Substring(1) : t;
+                    if (digits.Length == 0 || digits.TrimStart("0123456789abcdef".Substring(0, Radix).ToCharArray()).Length > 0)
+                    {
+                        throw new FormatException("\"" + text + "\" is not a number in " + cs.OpMode.ToString() + " mode");
+                    }
+                    r = NewRegister(ParseInteger(t));
                 }
-                r = NewRegister(ParseInteger(t));
+                EndEntry();
+                if (pfvStackLift)
+                {
+                    cs.Stack.Push(r);
+                }
+                else
+                {
+                    cs.Stack.X = r;
+                }
+                pfvStackLift = true;
+                cs.SyncValues();
             }
-            EndEntry();
-            if (pfvStackLift)
-            {
-                cs.Stack.Push(r);
-            }
-            else
-            {
-                cs.Stack.X = r;
-            }
-            pfvStackLift = true;
-            cs.SyncValues();
         }
         #endregion
 
