@@ -1423,7 +1423,7 @@ namespace WRPN
         private string ProgramText()
         {
             int n = cs.PrgmPosition;
-            return n.ToString("000") + "-" + (n > 0 && n <= cs.PrgmMemory.Count ? " " + cs.PrgmMemory[n - 1] : "");
+            return n.ToString("000") + "- " + (n > 0 && n <= cs.PrgmMemory.Count ? cs.PrgmMemory[n - 1] : "");
         }
 
         /// <summary>
