@@ -285,7 +285,7 @@ namespace WRPN {
                                 break;
                             }
                         }
-                        if (k > size) k = size; // Bit string can't be larger than BigInt size
+                        if (a.Length - k > bitSize) k = a.Length - bitSize; // Bit string can't be larger than BigInt size
 
                         for (x = (a.Length - 1) ; x >= k ; x--) {           // For each binary digit
                             i = (a.Length - 1 - x) / 8;                     // … byte number
@@ -384,8 +384,9 @@ namespace WRPN {
 
             // Check for loss of precision. Whether or not bits beyond
             // "size" were set before truncation indicates precision
-            // lost in fitting number in this many bit fields.
-            if (q.MaxBit() != MaxBit()) {
+            // lost in fitting number in this many bit fields. A signed
+            // negative number fits when its sign extends back to them.
+            if (s.StartsWith("-") && mode != ArithMode.Unsigned ? !this.Equals(q) : q.MaxBit() != MaxBit()) {
                 pfvLossOfPrecision = true;
             }
 
@@ -766,6 +767,11 @@ namespace WRPN {
             if (signChange) {
                 ChangeSign();
             }
+            // A signed product that does not keep the sign of the operands is out of range. At
+            // s = 8, 64 * 2 gives 0x80, which reads -128, while -64 * 2 is -128 in two's complement.
+            if (this.pfvArithMode != ArithMode.Unsigned && !IsZero() && SignBit() != signChange) {
+                pfvOverflow = true;
+            }
         }
 
         public static BigInt operator /( BigInt x, BigInt y ) {
@@ -814,9 +820,9 @@ namespace WRPN {
             r = new BigInt(bitSize, this.pfvArithMode);
 
             if (s1.IsZero()) {
-                pfvOverflow = true;
                 SetSize(s);
                 Clear();
+                pfvOverflow = true;
                 return;
             }
 
@@ -831,11 +837,11 @@ namespace WRPN {
             // A dividend smaller than the divisor gives a zero quotient. CarryBit then records
             // that the remainder, which is the dividend itself, is nonzero.
             if (p.IsLess(s1)) {
+                SetSize(s);
+                Clear();
                 if (!p.IsZero()) {
                     pfvCarryBit = true;
                 }
-                SetSize(s);
-                Clear();
                 return;
             }
 
@@ -1179,8 +1185,9 @@ namespace WRPN {
 
             // Zero and negative signed inputs both yield zero with Overflow set.
             if (this.IsZero() || ((this.pfvArithMode != ArithMode.Unsigned) & signBit)) {
-                pfvOverflow = true;
+                SetSize(s);
                 Clear();
+                pfvOverflow = true;
                 return;
             }
 
@@ -1589,7 +1596,8 @@ namespace WRPN {
         }
 
         public override int GetHashCode() {
-            return base.GetHashCode();
+            // Equal values hash alike: Compare widens them, and so does ToLong on a copy.
+            return Copy().ToLong().GetHashCode();
         }
 
         public static bool Equals( BigInt x, BigInt y ) {
@@ -1831,8 +1839,8 @@ namespace WRPN {
         /// <param name="d"></param>
         /// <returns></returns>
         public static explicit operator BigInt( double d ) {
-            // Truncates the fraction into 16 bits. Nonzero bytes dropped above that width set
-            // LossOfPrecision.
+            // Truncates the fraction into 16 bits. Bytes dropped above that width, other than the
+            // sign bytes of a negative value, set LossOfPrecision.
             return new BigInt(d, 16, BigInt.ArithMode.TwosComp);
         }
 
@@ -2434,9 +2442,9 @@ namespace WRPN {
 
         /// <summary>
         /// Copies little-endian bytes (byte 0 least significant) into a value of the given width.
-        /// Nonzero bytes dropped above the width set LossOfPrecision. When negative is true and the
-        /// source is shorter than the target, the remaining high bytes are filled with 0xFF to
-        /// sign-extend.
+        /// Bytes dropped above the width set LossOfPrecision unless they are zero, or 0xFF sign bytes
+        /// when negative is true. When negative is true and the source is shorter than the target,
+        /// the remaining high bytes are filled with 0xFF to sign-extend.
         /// </summary>
         private void Import( byte[] bytes, int size, bool negative ) {
             int i, j;
@@ -2452,7 +2460,8 @@ namespace WRPN {
 
             if (j < bytes.Length - 1) {
                 for (i = j + 1 ; i < bytes.Length ; i++) {
-                    if (bytes[i] != 0) {
+                    // A negative value drops its sign bytes, 0xFF, without loss.
+                    if (bytes[i] != (negative ? 0xff : 0)) {
                         loss = true;
                         break;
                     }
@@ -2461,9 +2470,15 @@ namespace WRPN {
 
             pfvLossOfPrecision = loss;
             if (!pfvLossOfPrecision) {
-                // This check runs before Mask, so stray bits above the width inside the top byte
-                // still count.
-                pfvLossOfPrecision = this.MaxBit() > this.bitSize;
+                // This check runs before Mask, so stray bits at or above the width inside the top
+                // byte still count. A negative value that fills the top byte must have ones there
+                // from its sign bit up.
+                if (negative && j == lastByte) {
+                    i = (bitSize - 1) % 8;
+                    pfvLossOfPrecision = (n[lastByte] >> i) != (0xff >> i);
+                } else {
+                    pfvLossOfPrecision = this.MaxBit() >= this.bitSize;
+                }
             }
 
             if ((((bytes.Length - 1) < lastByte) & negative)) {

@@ -45,26 +45,30 @@ namespace WRPN
                 Graphics grDevice = CreateGraphics();  // Create on Demand ($)
                 TextFormatFlags txtFlags = TextFormatFlags.Default;
                 Size size = new Size(Int32.MaxValue, Int32.MaxValue);
-                float fSize = MIN_FONT;
+                float fSize = pfvMinFontSize;
                 Font fnt = new Font(Font.FontFamily, fSize);
                 int iWidth = TextRenderer.MeasureText(grDevice, Text, fnt, size, txtFlags).Width;
 
-                // Grows one point at a time from MIN_FONT. It stops once the text reaches the
-                // width limit or the size passes MAX_FONT or the height cap.
-                while ((iWidth < widthLimitPixels) && (fSize <= MAX_FONT) && (fSize <= calcMax))
+                // Grows one point at a time from MinFontSize. It stops once the text reaches the
+                // width limit or the size passes MaxFontSize or the height cap.
+                while ((iWidth < widthLimitPixels) && (fSize <= pfvMaxFontSize) && (fSize <= calcMax))
                 {
                     fSize = fSize + 1;
+                    fnt.Dispose();
                     fnt = new Font(Font.FontFamily, fSize);
                     iWidth = TextRenderer.MeasureText(grDevice, Text, fnt, size, txtFlags).Width;
                 } // while
+                fnt.Dispose();
 
-                // The loop ends one step past the fit, so the size backs off. An exit at 21 gives
-                // 19.75.
-                fSize = fSize - 1.25F;
+                // The loop ends one step past the fit, so the size backs off, though not below
+                // MinFontSize. An exit at 21 gives 19.75.
+                fSize = Math.Max(fSize - 1.25F, pfvMinFontSize);
                 // Mono fits a multiline box's height to its font; the box keeps the height it was
                 // given, since that height caps the next font.
                 int height = Height;
+                Font old = Font;
                 Font = new Font(Font.FontFamily, fSize);
+                old.Dispose();
                 Height = height;
                 grDevice.Dispose();
             }

@@ -36,6 +36,7 @@ namespace WRPN
 
 		private CalcState cs;
 		private Calculator c;
+		private System.Threading.Thread runThread;
 		private int cached_width = 0;
 		private int cached_height = 0;
 
@@ -267,14 +268,17 @@ namespace WRPN
 				while ((width < d) && (f <= MAX_FONT) && (f <= temp_height))
 				{
 					f++;
+					tempFont.Dispose();
 					tempFont = new Font(this.tbDisplay.Font.FontFamily, f);
-					width = TextRenderer.MeasureText(g, this.Text, tempFont, p, flags).Width;
+					width = TextRenderer.MeasureText(g, "00000000 00000000 00000000 00000000 .b.", tempFont, p, flags).Width;
 				}
+				tempFont.Dispose();
 				f -= 1.25f;
 				g.Dispose();
 
 				// Resize all the status lamps
 				Font newFont = new Font("Microsoft Sans Serif", f * 0.6f);
+				Font oldFont = lbPrgm.Font;
 				y = 55 * pnCalcFace.Height / CALC_HEIGHT;
 
 				foreach (System.Windows.Forms.Control ctrl in pnCalcFace.Controls)
@@ -286,6 +290,7 @@ namespace WRPN
 						ctrl.Font = newFont;
 					}
 				}
+				oldFont.Dispose();
 
 				// Force an update
 				if (tbDisplay.AutoScale)
@@ -311,6 +316,8 @@ namespace WRPN
 				cs.PrgmRunning = false;
 			}
 
+			WaitForRunThread();
+
 			// Do it and get the result
 			DisplayPacket p = this.c.ProcessKey(bn.KeyCode);
 			ProcessPacket(p);
@@ -318,7 +325,8 @@ namespace WRPN
 			// Start any requests
 			if (p.Start == DisplayPacket.StartType.RunProgram)
 			{
-				new System.Threading.Thread(RunProgram) { IsBackground = true }.Start();
+				runThread = new System.Threading.Thread(RunProgram) { IsBackground = true };
+				runThread.Start();
 			}
 			else if (p.Start == DisplayPacket.StartType.RunLine)
 			{
@@ -533,8 +541,8 @@ namespace WRPN
 			{
 				// Generate a solid ON key to stop the thread
 				this.c.ProcessKey(49);
-				// Give it a second to clean up
-				System.Threading.Thread.Sleep(10);
+				// Give it time to clean up
+				WaitForRunThread();
 			}
 
 			// Find the state file and store it
@@ -569,9 +577,19 @@ namespace WRPN
 				}
 			}
 
-			// Program is done, clear running flag
+			// Program is done, clear running flag, and show it from the form's thread
 			cs.PrgmRunning = false;
-			ProcessPacket(c.ProcessKey(-1));
+			this.Invoke(new Action<DisplayPacket>(ProcessPacket), c.ProcessKey(-1));
+		}
+
+		private void WaitForRunThread()
+		{
+			// A stopped program's thread ends the line it is on, showing it through this thread
+			while (runThread != null && runThread.IsAlive && !cs.PrgmRunning)
+			{
+				Application.DoEvents();
+				runThread.Join(10);
+			}
 		}
 
 		private bool RunLine()
@@ -1259,23 +1277,20 @@ namespace WRPN
 				if (MessageBox.Show(string.Format("Your version is {0} and the latest version is {1}\nWould you like to update now?", yourVersion.ToString(), latestVersion.ToString()), "Update Available", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				{
 					// Get the update
+					System.Net.Http.HttpClient hc = new System.Net.Http.HttpClient();
 					try
 					{
-						System.Net.Http.HttpClient hc = new System.Net.Http.HttpClient();
-
 						// Setup file to download  
 						string setupFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetFileName(Properties.Settings.Default.SetupURL));
 
 						// Show hourglass on cursor during update
 						Cursor.Current = Cursors.WaitCursor;
 
-						System.Net.Http.HttpResponseMessage response = await hc.GetAsync(Properties.Settings.Default.SetupURL);
-						using (System.IO.FileStream fs = new System.IO.FileStream(setupFile, System.IO.FileMode.CreateNew))
+						using (System.Net.Http.HttpResponseMessage response = await hc.GetAsync(Properties.Settings.Default.SetupURL))
+						using (System.IO.FileStream fs = new System.IO.FileStream(setupFile, System.IO.FileMode.Create))
 						{
 							await response.Content.CopyToAsync(fs);
 						}
-
-						hc.Dispose();
 
 						// Reset cursor back to default
 						Cursor.Current = Cursors.Default;
@@ -1290,6 +1305,7 @@ namespace WRPN
 					{
 						// Reset cursor back to default
 						Cursor.Current = Cursors.Default;
+						hc.Dispose();
 					}
 				}
 			}

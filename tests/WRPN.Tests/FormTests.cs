@@ -302,6 +302,23 @@ namespace WRPN.Tests
         }
 
         [Fact]
+        public void AKeyPressedDuringARunGoesInAfterTheLineItStops()
+        {
+            // LBL 1, 1, +, GTO 1 counts until a key stops it; that key then goes in by itself.
+            State.PrgmMemory.Clear();
+            State.PrgmMemory.AddRange(new[] { "43 22 01", "      01", "      40", "   22 01" });
+            for (int i = 0; i < 30; i++)
+            {
+                State.PrgmPosition = 0;
+                Press(fm.BnRS);
+                Thread.Sleep(5 + i % 7);
+                Press(fm.Bn5);
+                WaitForTheRun();
+                Assert.True(State.Stack.X.FVal % 10 == 5, "round " + i + ": " + State.Stack.X.FVal);
+            }
+        }
+
+        [Fact]
         public void FlagKeysMoveTheFlagsMenu()
         {
             Press(fm.BnGKey, fm.Bn4, fm.Bn1);
