@@ -270,6 +270,10 @@ namespace WRPN {
                             }
                             j = j + 3;
                             if (j > size) {
+                                // Digits left of the word that are not zeros don't fit it.
+                                if (a.Substring(k, x - k).Trim('0').Length > 0) {
+                                    pfvLossOfPrecision = true;
+                                }
                                 break;
                             }
                         }
@@ -321,6 +325,10 @@ namespace WRPN {
 
                             j = j + 4;
                             if (j > size) {
+                                // Digits left of the word that are not zeros don't fit it.
+                                if (a.Substring(k, x - k).Trim('0').Length > 0) {
+                                    pfvLossOfPrecision = true;
+                                }
                                 break;
                             }
                         }
@@ -715,9 +723,10 @@ namespace WRPN {
             }
 
             // Operands are sign-extended to the padded width before AbsoluteValue, so the most
-            // negative s-bit value still has a representable magnitude. At s = 8, -128 becomes
-            // 0xFF80 and then 0x0080.
-            SetSize(RoundUp(s));
+            // negative s-bit value still has a representable magnitude. The width holds the whole
+            // product, so no high part or carry is lost. At s = 8, -128 becomes 0xFFFF80 and then
+            // 0x000080.
+            SetSize(RoundUp(2 * s));
             x.SetSize(this.bitSize);
             q.SetSize(this.bitSize);
 
@@ -769,7 +778,8 @@ namespace WRPN {
             }
             // A signed product that does not keep the sign of the operands is out of range. At
             // s = 8, 64 * 2 gives 0x80, which reads -128, while -64 * 2 is -128 in two's complement.
-            if (this.pfvArithMode != ArithMode.Unsigned && !IsZero() && SignBit() != signChange) {
+            // In one's complement a magnitude of all ones negates to 0, which is out of range too.
+            if (this.pfvArithMode != ArithMode.Unsigned && SignBit() != signChange) {
                 pfvOverflow = true;
             }
         }
@@ -794,8 +804,8 @@ namespace WRPN {
 
         /// <summary>
         /// Divides in place by base-256 long division on magnitudes, then negates the quotient when
-        /// the operand signs differ. Division by zero gives zero with Overflow set, and a nonzero
-        /// remainder sets CarryBit.
+        /// the operand signs differ. Division by zero, or by -0 in OnesComp, gives zero with
+        /// Overflow set, and a nonzero remainder sets CarryBit.
         /// </summary>
         public void Divide( BigInt y, int size ) {
             int s, i, j, k, mb_p, mb_q;
@@ -819,7 +829,7 @@ namespace WRPN {
             q = new BigInt(bitSize, this.pfvArithMode);
             r = new BigInt(bitSize, this.pfvArithMode);
 
-            if (s1.IsZero()) {
+            if (AbsoluteValue(s1).IsZero()) {
                 SetSize(s);
                 Clear();
                 pfvOverflow = true;
@@ -931,6 +941,10 @@ namespace WRPN {
             if (signChange) {
                 ChangeSign();
             }
+            // As in Multiply: at s = 8, -128 / -1 gives 0x80, which reads -128.
+            if (this.pfvArithMode != ArithMode.Unsigned && SignBit() != signChange) {
+                pfvOverflow = true;
+            }
         }
 
         public static BigInt operator %( BigInt x, BigInt y ) {
@@ -951,8 +965,8 @@ namespace WRPN {
 
         /// <summary>
         /// Returns x mod y with the sign of the dividend: -7 % 2 gives -1, and 7 % -2 gives 1.
-        /// Division by zero returns zero with Overflow set. The loop is the same base-256 long
-        /// division as Divide, keeping only the running remainder.
+        /// Division by zero, or by -0 in OnesComp, returns zero with Overflow set. The loop is the
+        /// same base-256 long division as Divide, keeping only the running remainder.
         /// </summary>
         public static BigInt Remainder( BigInt x, BigInt y, int size ) {
             int s, i, j, k, mb_p, mb_q;
@@ -975,7 +989,7 @@ namespace WRPN {
             q = new BigInt(result.bitSize, x.pfvArithMode);
             r = new BigInt(result.bitSize, x.pfvArithMode);
 
-            if (s1.IsZero()) {
+            if (AbsoluteValue(s1).IsZero()) {
                 result.SetSize(s);
                 result.Clear();
                 result.pfvOverflow = true;

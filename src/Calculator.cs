@@ -924,7 +924,7 @@ namespace WRPN
                 return;
             }
             BigInt x = Fit(cs.Stack.X.BiVal, cs.WordSize);
-            if (divides && x.IsZero())
+            if (divides && BigInt.AbsoluteValue(x).IsZero())
             {
                 SetError(0);
                 return;
@@ -1104,7 +1104,7 @@ namespace WRPN
             BigInt x = Fit(cs.Stack.X.BiVal, 2 * size);
             BigInt dividend = new BigInt(2 * size, cs.ArithMode);
             dividend.Combine(Fit(cs.Stack.Y.BiVal, size), Fit(cs.Stack.Z.BiVal, size));
-            if (x.IsZero())
+            if (BigInt.AbsoluteValue(x).IsZero())
             {
                 SetError(0);
                 return;

@@ -12,6 +12,8 @@ namespace WRPN.Tests
         {
             BigInt seven = new BigInt(7, 8, BigInt.ArithMode.TwosComp);
             Assert.True(BigInt.Divide(seven, new BigInt(8, BigInt.ArithMode.TwosComp), 8).Overflow);
+            BigInt minusZero = new BigInt(new byte[] { 0xff }, 8, BigInt.ArithMode.OnesComp);
+            Assert.True(BigInt.Divide(new BigInt(7, 8, BigInt.ArithMode.OnesComp), minusZero, 8).Overflow);
 
             BigInt root = BigInt.SquareRoot(new BigInt(-4, 8, BigInt.ArithMode.TwosComp), 8);
             Assert.True(root.Overflow);
