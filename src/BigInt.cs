@@ -751,8 +751,8 @@ namespace WRPN {
                 for (int j = 0 ; j <= q.MaxByte() ; j++) {
                     partial = x.n[i] * q.n[j];
                     if (partial != 0) {
-                        // The product of bytes i and j belongs at byte i + j. A nonzero product
-                        // landing above the padded width is dropped and marks Overflow.
+                        // The product of bytes i and j belongs at byte i + j. The width above holds
+                        // every such byte, so the branch that drops one and marks Overflow is a guard.
                         if (i + j <= lastByte) { // Truncate if necessary
                             r.Clear();
                             r.PutAt(partial, (i + j) * 8);
