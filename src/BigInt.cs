@@ -808,28 +808,28 @@ namespace WRPN {
         /// Overflow set, and a nonzero remainder sets CarryBit.
         /// </summary>
         public void Divide( BigInt y, int size ) {
-            int s, i, j, k, mb_p, mb_q;
-            BigInt p, q, r, minuend, s1;
+            int s, i, j, k, mb_p, mb_divisor;
+            BigInt p, q, r, minuend, divisor;
             bool signChange = false;
 
-            s1 = y.Copy();
+            divisor = y.Copy();
             p = this.Copy();
 
             if (size > 0) {
                 s = size;
             }
             else {
-                s = Math.Max(p.bitSize, s1.bitSize);
+                s = Math.Max(p.bitSize, divisor.bitSize);
             }
 
             this.SetSize(RoundUp(s));
             p.SetSize(bitSize);
-            s1.SetSize(bitSize);
+            divisor.SetSize(bitSize);
 
             q = new BigInt(bitSize, this.pfvArithMode);
             r = new BigInt(bitSize, this.pfvArithMode);
 
-            if (AbsoluteValue(s1).IsZero()) {
+            if (AbsoluteValue(divisor).IsZero()) {
                 SetSize(s);
                 Clear();
                 pfvOverflow = true;
@@ -837,16 +837,16 @@ namespace WRPN {
             }
 
             if (this.pfvArithMode != ArithMode.Unsigned) {  // If signed numbers, then
-                if (p.SignBit() ^ s1.SignBit()) {            // one number is negative
+                if (p.SignBit() ^ divisor.SignBit()) {       // one number is negative
                     signChange = true;  // Number negative if operands have
                 }                           // opposite sign
                 p.AbsoluteValue();
-                s1.AbsoluteValue();
+                divisor.AbsoluteValue();
             }
 
             // A dividend smaller than the divisor gives a zero quotient. CarryBit then records
             // that the remainder, which is the dividend itself, is nonzero.
-            if (p.IsLess(s1)) {
+            if (p.IsLess(divisor)) {
                 SetSize(s);
                 Clear();
                 if (!p.IsZero()) {
@@ -859,51 +859,52 @@ namespace WRPN {
             // Radix high estimate method: trial subtraction with guessing
 
             Clear();
-            mb_q = s1.MaxByte();
+            mb_divisor = divisor.MaxByte();
             while (true) {
                 // Each pass finds one quotient byte. The divisor's top byte is aligned with the
                 // remainder's top byte, the byte value is found by search, and divisor * byte *
                 // 256^position is subtracted.
-                if (p.IsLess(s1)) {
+                if (p.IsLess(divisor)) {
                     break;
                 }
                 mb_p = p.MaxByte();
                 minuend = new BigInt(bitSize, this.pfvArithMode);
-                // minuend is the top mb_q + 1 bytes of p, the same byte length as the divisor.
-                for (i = 0 ; i <= mb_q ; i++) {
-                    minuend.n[i] = p.n[i + mb_p - mb_q];
+                // minuend is the top mb_divisor + 1 bytes of p, the same byte length as the
+                // divisor.
+                for (i = 0 ; i <= mb_divisor ; i++) {
+                    minuend.n[i] = p.n[i + mb_p - mb_divisor];
                 }
 
-                j = mb_q;
+                j = mb_divisor;
                 // If the window is still below the divisor, one more byte is taken and the
                 // quotient byte moves one place lower. This happens only when p has more
-                // significant bytes than s1; otherwise the window is p itself and p >= s1. So the
-                // index below never goes negative.
-                if (minuend.IsLess(s1)) {
+                // significant bytes than divisor; otherwise the window is p itself and
+                // p >= divisor. So the index below never goes negative.
+                if (minuend.IsLess(divisor)) {
 
-                    for (i = 0 ; i <= mb_q + 1 ; i++) {
-                        minuend.n[i] = p.n[i + mb_p - mb_q - 1];
+                    for (i = 0 ; i <= mb_divisor + 1 ; i++) {
+                        minuend.n[i] = p.n[i + mb_p - mb_divisor - 1];
                     }
-                    j = mb_q + 1;
+                    j = mb_divisor + 1;
                 }
 
                 // Binary Search for estimate
                 // Estimated partial divisor is higher than actual answer
-                // p = p - [s1 * Beta^(p_MaxByte() - MaxByte(s1)) * factor]
+                // p = p - [divisor * Beta^(p_MaxByte() - MaxByte(divisor)) * factor]
                 // Find value of factor by squeezing factor range:
                 // factor is less than radix point by the maximum byte distance 
-                // between p and s1
+                // between p and divisor
                 // factor is greater than zero
                 i = 128; // Binary value 10000000
                 q = new BigInt(bitSize, this.pfvArithMode);
 
-                // Binary search for the largest byte i with s1 * i <= minuend. Starting at 128 and
-                // moving by 64, 32, ..., 1 reaches any value from 1 to 255. The check after the
+                // Binary search for the largest byte i with divisor * i <= minuend. Starting at 128
+                // and moving by 64, 32, ..., 1 reaches any value from 1 to 255. The check after the
                 // loop steps down once more if the value is still too large, which allows 0.
-                // Example: s1 = 3, minuend = 10 goes 128, 64, 32, 16, 8, 4, 2, 3, so i = 3.
+                // Example: divisor = 3, minuend = 10 goes 128, 64, 32, 16, 8, 4, 2, 3, so i = 3.
                 for (k = 6 ; k >= 0 ; k--) {
                     q.n[0] = (byte)i;
-                    r = Multiply(s1, q);
+                    r = Multiply(divisor, q);
                     if (r.IsGreater(minuend)) {
                         i = i - (int)(Math.Pow(2.0, k));
                     }
@@ -912,7 +913,7 @@ namespace WRPN {
                     }
                 }
                 q.n[0] = (byte)i;
-                r = Multiply(s1, q);
+                r = Multiply(divisor, q);
                 if (r.IsGreater(minuend)) {
                     i--;
                 }
@@ -925,7 +926,7 @@ namespace WRPN {
                 // perform partial divison
                 q.Clear();
                 q.n[mb_p - j] = (byte)i;
-                r = Multiply(s1, q);
+                r = Multiply(divisor, q);
                 p._Subtract(r);
 
                 // The byte just placed was byte 0 of the quotient, so no lower position is left.
@@ -969,27 +970,27 @@ namespace WRPN {
         /// same base-256 long division as Divide, keeping only the running remainder.
         /// </summary>
         public static BigInt Remainder( BigInt x, BigInt y, int size ) {
-            int s, i, j, k, mb_p, mb_q;
-            BigInt p, q, r, minuend, s1, result;
-            bool positive = false;
+            int s, i, j, k, mb_p, mb_divisor;
+            BigInt p, q, r, minuend, divisor, result;
+            bool negative = false;
 
             p = x.Copy();
-            s1 = y.Copy();
+            divisor = y.Copy();
 
             if (size > 0) {
                 s = size;
             } else {
-                s = Math.Max(p.bitSize, s1.bitSize);
+                s = Math.Max(p.bitSize, divisor.bitSize);
             }
 
             result = new BigInt(RoundUp(s), x.pfvArithMode);
             p.SetSize(result.bitSize);
-            s1.SetSize(result.bitSize);
+            divisor.SetSize(result.bitSize);
 
             q = new BigInt(result.bitSize, x.pfvArithMode);
             r = new BigInt(result.bitSize, x.pfvArithMode);
 
-            if (AbsoluteValue(s1).IsZero()) {
+            if (AbsoluteValue(divisor).IsZero()) {
                 result.SetSize(s);
                 result.Clear();
                 result.pfvOverflow = true;
@@ -998,18 +999,17 @@ namespace WRPN {
 
             if (x.pfvArithMode != ArithMode.Unsigned) {  // If signed numbers, then
 
-                // positive is set when the dividend is negative. The divisor's sign does not
-                // affect the result.
+                // The result takes the sign of the dividend; the divisor's sign does not affect it.
                 if (x.SignBit()) {             // one number is negative
-                    positive = true;  // Number negative if operands have
+                    negative = true;  // Number negative if operands have
                 }
                 p.AbsoluteValue();
-                s1.AbsoluteValue();
+                divisor.AbsoluteValue();
             }
 
-            if (p.IsLess(s1)) {
+            if (p.IsLess(divisor)) {
                 p.SetSize(s);
-                if (positive) {
+                if (negative) {
                     p.ChangeSign();
                 }
                 return p;
@@ -1019,37 +1019,38 @@ namespace WRPN {
             // Method of Subtraction (Radix 100 Elementary Division)
             // Radix high estimate method: trial subtraction with guessing
 
-            mb_q = s1.MaxByte();
+            mb_divisor = divisor.MaxByte();
             while (true) {
-                if (result.IsLess(s1)) {
+                if (result.IsLess(divisor)) {
                     break;
                 }
                 mb_p = result.MaxByte();
                 minuend = new BigInt(result.bitSize, x.pfvArithMode);
-                for (i = 0 ; i <= mb_q ; i++) {
-                    minuend.n[i] = result.n[i + mb_p - mb_q];
+                for (i = 0 ; i <= mb_divisor ; i++) {
+                    minuend.n[i] = result.n[i + mb_p - mb_divisor];
                 }
 
-                j = mb_q;
-                if (minuend.IsLess(s1)) {
+                j = mb_divisor;
+                if (minuend.IsLess(divisor)) {
 
-                    for (i = 0 ; i <= mb_q + 1 ; i++) {
-                        minuend.n[i] = result.n[i + mb_p - mb_q - 1];
+                    for (i = 0 ; i <= mb_divisor + 1 ; i++) {
+                        minuend.n[i] = result.n[i + mb_p - mb_divisor - 1];
                     }
-                    j = mb_q + 1;
+                    j = mb_divisor + 1;
                 }
 
                 // Estimated partial divisor is higher than actual answer
-                // p = p - [s1 * Beta^(p_MaxByte() - MaxByte(s1)) * factor]
+                // p = p - [divisor * Beta^(p_MaxByte() - MaxByte(divisor)) * factor]
                 // Find value of factor by squeezing factor range:
-                // 1) factor is less than radix point by the maximum byte distance between p and s1
+                // 1) factor is less than radix point by the maximum byte distance between p and
+                //    divisor
                 // 2) factor is greater than zero
                 i = 128; // Binary value 10000000
                 q.Clear();
 
                 for (k = 6 ; k >= 0 ; k--) {
                     q.n[0] = (byte)i;
-                    r = Multiply(s1, q);
+                    r = Multiply(divisor, q);
                     if (r.IsGreater(minuend)) {
                         i = (int)(i - Math.Pow(2.0, k));
                     }
@@ -1058,7 +1059,7 @@ namespace WRPN {
                     }
                 }
                 q.n[0] = (byte)i;
-                r = Multiply(s1, q);
+                r = Multiply(divisor, q);
                 if (r.IsGreater(minuend)) {
                     i--;
                 }
@@ -1066,7 +1067,7 @@ namespace WRPN {
 
                 // put in place partial quotent
                 q.n[mb_p - j] = (byte)i;
-                r = Multiply(s1, q);
+                r = Multiply(divisor, q);
                 result._Subtract(r);
 
                 if (mb_p - j <= 0) {
@@ -1076,7 +1077,7 @@ namespace WRPN {
 
             result.SetSize(s);
 
-            if (positive) {
+            if (negative) {
                 result.ChangeSign();
             }
 
@@ -1428,7 +1429,7 @@ namespace WRPN {
         public void RightShift( int distance, bool SaveSign, int size ) {
             int j, c;
             BigInt r;
-            bool save_sign;
+            bool signBit;
 
             if (size > 0) {
                 SetSize(size);
@@ -1442,7 +1443,7 @@ namespace WRPN {
                 r = this.Copy();
 
                 this.pfvCarryBit = ((r.n[0] & 1) > 0);
-                save_sign = SignBit();
+                signBit = SignBit();
                 c = 0;
 
                 for (j = lastByte ; j >= 0 ; j--) {
@@ -1459,7 +1460,7 @@ namespace WRPN {
                     n[j] = (byte)(r.n[j] / 2 | c);
                 }
 
-                if (SaveSign && save_sign && this.pfvArithMode != ArithMode.Unsigned) {
+                if (SaveSign && signBit && this.pfvArithMode != ArithMode.Unsigned) {
                     BitSet(bitSize - 1);
                 }
             }
@@ -2024,8 +2025,8 @@ namespace WRPN {
             // width. Example: 24 bits give two 12-bit halves, each built from bytes 0-1 and masked
             // to 12 bits.
             int halfSize, iters;
-            BigInt leftHalf;
-            BigInt rightHalf;
+            BigInt lowHalf;
+            BigInt highHalf;
             BigInt y;
 
             BigInt[] result = new BigInt[2];
@@ -2036,26 +2037,26 @@ namespace WRPN {
             halfSize = bitSize / 2;
             iters = (halfSize - 1) / 8;
 
-            leftHalf = new BigInt(halfSize, pfvArithMode);
-            rightHalf = new BigInt(halfSize, pfvArithMode);
+            lowHalf = new BigInt(halfSize, pfvArithMode);
+            highHalf = new BigInt(halfSize, pfvArithMode);
 
             for (int i = 0 ; i <= iters ; i++) {
-                leftHalf.n[i] = this.n[i];
+                lowHalf.n[i] = this.n[i];
             }
-            leftHalf.Mask();
+            lowHalf.Mask();
 
             y = this.Copy();
             y.RightShift(halfSize, false, bitSize);
             for (int i = 0 ; i <= iters ; i++) {
-                rightHalf.n[i] = y.n[i];
+                highHalf.n[i] = y.n[i];
             }
-            rightHalf.Mask();
+            highHalf.Mask();
 
             // Set each half in the returned array; first item is
             // the low order half, second is the high order half
 
-            result[0] = leftHalf;
-            result[1] = rightHalf;
+            result[0] = lowHalf;
+            result[1] = highHalf;
 
             return result;
         }
