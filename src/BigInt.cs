@@ -1799,10 +1799,7 @@ namespace WRPN {
         /// This goes through ToLong, so only the low 64 bits count.
         /// </summary>
         public double ToDouble() {
-            long l;
-            l = this.ToLong();
-            double d = l;
-            return d;
+            return this.ToLong();
         }
 
         #endregion
@@ -1818,7 +1815,7 @@ namespace WRPN {
         /// <param name="s"></param>
         /// <returns></returns>
         public static implicit operator BigInt( Int16 s ) {
-            return new BigInt((int)s, 16, BigInt.ArithMode.TwosComp);
+            return new BigInt(s, 16, BigInt.ArithMode.TwosComp);
         }
 
         /// <summary>
@@ -1880,7 +1877,7 @@ namespace WRPN {
             // front. 0x61 is 'a', so letters are lower case.
             digits = (bitSize - 1) / 4;
             for (int x = 0 ; x <= digits ; x++) {
-                h = (int)(GetAt(x * 4, 4));
+                h = GetAt(x * 4, 4);
                 if (h > 9) {
                     result.Insert(0, (char)(0x61 + h - 10));
                 }
@@ -1986,7 +1983,7 @@ namespace WRPN {
             // The digit count is fixed by the width at about one decimal digit per 3.33 bits, so
             // output has leading zeros: 8 bits give 3 digits and 32 bits give 10. Each step takes
             // the remainder by 10 as the next digit, lowest first.
-            D = (int)(Math.Floor((double)(bitSize / 3.33333333))) + 1;
+            D = (int)(Math.Floor(bitSize / 3.33333333)) + 1;
             r.n[0] = 10;
             for (i = 1 ; i <= D ; i++) {
                 int v = Remainder(q, r).n[0];
@@ -2382,7 +2379,7 @@ namespace WRPN {
 
             int dist = Location / 8;
             p = Location % 8;
-            j = (long)(i * (long)(Math.Pow(2.0, p)));
+            j = i * (long)(Math.Pow(2.0, p));
             n[dist] = (byte)(j % 256);
 
             // A 1 in the upper byte of j indicates a
@@ -2498,7 +2495,7 @@ namespace WRPN {
 
             if ((((bytes.Length - 1) < lastByte) & negative)) {
                 for (i = bytes.Length ; i <= lastByte ; i++) {
-                    n[i] = (byte)0xff;
+                    n[i] = 0xff;
                 }
             }
 

@@ -1432,7 +1432,7 @@ namespace WRPN
         /// </summary>
         private int FindLabel(long label)
         {
-            string text = (KEY_G).ToString("X2") + " " + KEY_GTO.ToString("X2") + " " + label.ToString("X2");
+            string text = KEY_G.ToString("X2") + " " + KEY_GTO.ToString("X2") + " " + label.ToString("X2");
             int count = cs.PrgmMemory.Count;
             for (int i = 0; i < count; i++)
             {

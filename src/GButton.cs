@@ -132,7 +132,7 @@ namespace WRPN
         // mouse hover over button, highlight
         private void GButton_MouseEnter(object sender, EventArgs e)
         {
-            if (pfvImageHover != (Image)null)
+            if (pfvImageHover != null)
             {
                 this.BackgroundImage = pfvImageHover;
             }
@@ -142,7 +142,7 @@ namespace WRPN
         private void GButton_MouseLeave(object sender, EventArgs e)
         {
             // Without a hover image, enter never changed the face, so nothing is restored.
-            if (pfvImageHover != (Image)null)
+            if (pfvImageHover != null)
             {
                 this.BackgroundImage = pfvImageUp;
             }

@@ -10,14 +10,14 @@ namespace WRPN
 
         public Register()
         {
-            pfvFVal = (double)0;
+            pfvFVal = 0;
             // Default register holds zero in a 32-bit two's complement integer.
             pfvBiVal = new BigInt(32, BigInt.ArithMode.TwosComp);
         }
 
         public Register(int size, BigInt.ArithMode mode)
         {
-            pfvFVal = (double)0;
+            pfvFVal = 0;
             pfvBiVal = new BigInt(size, mode);
         }
 

@@ -192,8 +192,7 @@ namespace WRPN
 			if (WRPN.Properties.Settings.Default.FontSize != 0)
 			{
 				this.tbDisplay.AutoScale = false;
-				System.Drawing.Font fnt = new System.Drawing.Font(this.tbDisplay.Font.FontFamily, WRPN.Properties.Settings.Default.FontSize);
-				this.tbDisplay.Font = fnt;
+				this.tbDisplay.Font = new System.Drawing.Font(this.tbDisplay.Font.FontFamily, WRPN.Properties.Settings.Default.FontSize);
 			}
 
 			LoadState();
@@ -600,7 +599,7 @@ namespace WRPN
 				return true;
 			}
 
-			string s = (string)cs.PrgmMemory[cs.PrgmPosition];
+			string s = cs.PrgmMemory[cs.PrgmPosition];
 
 			// First, parse the string that was entered into the program memory
 			DisplayPacket p;
