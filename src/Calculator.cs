@@ -76,18 +76,19 @@ namespace WRPN
         private static readonly HashSet<int> NeutralKeys = new HashSet<int>
         {
             KEY_STO, KEY_HEX, KEY_DEC, KEY_OCT, KEY_BIN, KEY_GTO, KEY_SST, KEY_RS,
-            KEY_F << 8 | 0, KEY_F << 8 | 1, KEY_F << 8 | 2, KEY_F << 8 | 3, KEY_F << 8 | 35,
-            KEY_F << 8 | 36, KEY_F << 8 | 37, KEY_F << 8 | 38, KEY_F << 8 | 51, KEY_F << 8 | 52,
-            KEY_F << 8 | 53, KEY_F << 8 | 54, KEY_F << 8 | 69, KEY_F << 8 | 72,
-            KEY_G << 8 | 4, KEY_G << 8 | 5, KEY_G << 8 | 6, KEY_G << 8 | 34, KEY_G << 8 | 49,
-            KEY_G << 8 | 50, KEY_G << 8 | 52, KEY_G << 8 | 68, KEY_G << 8 | 69
+            KEY_F << 8 | 0, KEY_F << 8 | 1, KEY_F << 8 | 2, KEY_F << 8 | 3, KEY_F << 8 | KEY_HEX,
+            KEY_F << 8 | KEY_DEC, KEY_F << 8 | KEY_OCT, KEY_F << 8 | KEY_BIN, KEY_F << 8 | KEY_ROLL,
+            KEY_F << 8 | KEY_XY, KEY_F << 8 | KEY_BSP, KEY_F << 8 | KEY_ENTER, KEY_F << 8 | KEY_RCL,
+            KEY_F << 8 | KEY_DP,
+            KEY_G << 8 | 4, KEY_G << 8 | 5, KEY_G << 8 | 6, KEY_G << 8 | KEY_GTO, KEY_G << 8 | KEY_RS,
+            KEY_G << 8 | KEY_SST, KEY_G << 8 | KEY_XY, KEY_G << 8 | KEY_STO, KEY_G << 8 | KEY_RCL
         };
 
         // Keys that act at once in program mode instead of becoming a line.
         private static readonly HashSet<int> NonProgrammableKeys = new HashSet<int>
         {
-            KEY_SST, KEY_BSP, KEY_G << 8 | 49, KEY_G << 8 | 50, KEY_F << 8 | 0, KEY_F << 8 | 51,
-            KEY_F << 8 | 53, KEY_F << 8 | 72
+            KEY_SST, KEY_BSP, KEY_G << 8 | KEY_RS, KEY_G << 8 | KEY_SST, KEY_F << 8 | 0,
+            KEY_F << 8 | KEY_ROLL, KEY_F << 8 | KEY_BSP, KEY_F << 8 | KEY_DP
         };
         #endregion
 

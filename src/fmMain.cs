@@ -229,7 +229,7 @@ namespace WRPN
 						if (bn.KeyCode == 54)
 						{
 							// ENT is twice as tall
-							bn.Height = (int) ((double) pnCalcFace.Height * 84.0 / 320.0);
+							bn.Height = (int)(pnCalcFace.Height * 84.0 / CALC_HEIGHT);
 						}
 						else
 						{
@@ -1184,45 +1184,45 @@ namespace WRPN
 		private void tsmiFlagsUser0_Click(object sender, System.EventArgs e)
 		{
 			// User flag 0
-			cs.Flags[0] = !cs.Flags[0];
-			this.tsmiFlagsUser0.Checked = cs.Flags[0];
+			cs.Flags[(int)CalcState.CalcFlag.User0] = !cs.Flags[(int)CalcState.CalcFlag.User0];
+			this.tsmiFlagsUser0.Checked = cs.Flags[(int)CalcState.CalcFlag.User0];
 		}
 
 		private void tsmiFlagsUser1_Click(object sender, System.EventArgs e)
 		{
 			// User flag 1
-			cs.Flags[1] = !cs.Flags[1];
-			this.tsmiFlagsUser1.Checked = cs.Flags[1];
+			cs.Flags[(int)CalcState.CalcFlag.User1] = !cs.Flags[(int)CalcState.CalcFlag.User1];
+			this.tsmiFlagsUser1.Checked = cs.Flags[(int)CalcState.CalcFlag.User1];
 		}
 
 		private void tsmiFlagsUser2_Click(object sender, System.EventArgs e)
 		{
 			// User flag 2
-			cs.Flags[2] = !cs.Flags[2];
-			this.tsmiFlagsUser2.Checked = cs.Flags[2];
+			cs.Flags[(int)CalcState.CalcFlag.User2] = !cs.Flags[(int)CalcState.CalcFlag.User2];
+			this.tsmiFlagsUser2.Checked = cs.Flags[(int)CalcState.CalcFlag.User2];
 		}
 
 		private void tsmiFlagsZeros_Click(object sender, System.EventArgs e)
 		{
 			// Leading zeros flag
-			cs.Flags[3] = !cs.Flags[3];
-			this.tsmiFlagsZeros.Checked = cs.Flags[3];
+			cs.Flags[(int)CalcState.CalcFlag.LeadingZero] = !cs.Flags[(int)CalcState.CalcFlag.LeadingZero];
+			this.tsmiFlagsZeros.Checked = cs.Flags[(int)CalcState.CalcFlag.LeadingZero];
 			ProcessPacket(c.ProcessKey(-1));
 		}
 
 		private void tsmiFlagsCarry_Click(object sender, System.EventArgs e)
 		{
 			// Carry flag
-			cs.Flags[4] = !cs.Flags[4];
-			this.tsmiFlagsCarry.Checked = cs.Flags[4];
+			cs.Flags[(int)CalcState.CalcFlag.Carry] = !cs.Flags[(int)CalcState.CalcFlag.Carry];
+			this.tsmiFlagsCarry.Checked = cs.Flags[(int)CalcState.CalcFlag.Carry];
 			ProcessPacket(c.ProcessKey(-1));
 		}
 
 		private void tsmiFlagsOverflow_Click(object sender, System.EventArgs e)
 		{
 			// Overflow flag
-			cs.Flags[5] = !cs.Flags[5];
-			this.tsmiFlagsOverflow.Checked = cs.Flags[5];
+			cs.Flags[(int)CalcState.CalcFlag.Overflow] = !cs.Flags[(int)CalcState.CalcFlag.Overflow];
+			this.tsmiFlagsOverflow.Checked = cs.Flags[(int)CalcState.CalcFlag.Overflow];
 			ProcessPacket(c.ProcessKey(-1));
 		}
 
@@ -1395,12 +1395,12 @@ namespace WRPN
 					break;
 			}
 
-			tsmiFlagsUser0.Checked = cs.Flags[0];
-			tsmiFlagsUser1.Checked = cs.Flags[1];
-			tsmiFlagsUser2.Checked = cs.Flags[2];
-			tsmiFlagsZeros.Checked = cs.Flags[3];
-			tsmiFlagsCarry.Checked = cs.Flags[4];
-			tsmiFlagsOverflow.Checked = cs.Flags[5];
+			tsmiFlagsUser0.Checked = cs.Flags[(int)CalcState.CalcFlag.User0];
+			tsmiFlagsUser1.Checked = cs.Flags[(int)CalcState.CalcFlag.User1];
+			tsmiFlagsUser2.Checked = cs.Flags[(int)CalcState.CalcFlag.User2];
+			tsmiFlagsZeros.Checked = cs.Flags[(int)CalcState.CalcFlag.LeadingZero];
+			tsmiFlagsCarry.Checked = cs.Flags[(int)CalcState.CalcFlag.Carry];
+			tsmiFlagsOverflow.Checked = cs.Flags[(int)CalcState.CalcFlag.Overflow];
 		}
 
 		protected override void WndProc(ref System.Windows.Forms.Message m)
