@@ -610,8 +610,8 @@ namespace WRPN
 				// xxx - ZZ
 				try
 				{
-					int s1 = int.Parse(s.Substring(6, 2), System.Globalization.NumberStyles.HexNumber);
-					p = c.ProcessKey(s1);
+					int key = int.Parse(s.Substring(6, 2), System.Globalization.NumberStyles.HexNumber);
+					p = c.ProcessKey(key);
 				}
 				catch
 				{
@@ -627,26 +627,26 @@ namespace WRPN
 					if (s[6] == '.')
 					{
 						// Digit entry case
-						int s1 = int.Parse(s.Substring(3, 2), System.Globalization.NumberStyles.HexNumber);
-						int s2 = int.Parse(s.Substring(7, 1), System.Globalization.NumberStyles.HexNumber);
-						c.ProcessKey(s1);
+						int key1 = int.Parse(s.Substring(3, 2), System.Globalization.NumberStyles.HexNumber);
+						int key2 = int.Parse(s.Substring(7, 1), System.Globalization.NumberStyles.HexNumber);
+						c.ProcessKey(key1);
 						c.ProcessKey(72);
-						p = c.ProcessKey(s2);
+						p = c.ProcessKey(key2);
 					}
 					else
 					{
-						int s1 = int.Parse(s.Substring(3, 2), System.Globalization.NumberStyles.HexNumber);
-						int s2 = int.Parse(s.Substring(6, 2), System.Globalization.NumberStyles.HexNumber);
-						c.ProcessKey(s1);
-						p = c.ProcessKey(s2);
-						if (s1 == 67 && s2 == 33)
+						int key1 = int.Parse(s.Substring(3, 2), System.Globalization.NumberStyles.HexNumber);
+						int key2 = int.Parse(s.Substring(6, 2), System.Globalization.NumberStyles.HexNumber);
+						c.ProcessKey(key1);
+						p = c.ProcessKey(key2);
+						if (key1 == 67 && key2 == 33)
 						{
 							// Check for [g] [GSB] all alone, don't auto advance
 							skipAdvance = true;
 						}
 
 						// Check for GTO or GSB
-						if (s1 == 34 || s1 == 33)
+						if (key1 == 34 || key1 == 33)
 						{
 							skipAdvance = true;
 						}
@@ -664,12 +664,12 @@ namespace WRPN
 				// 000 - xx yy zz
 				try
 				{
-					int s1 = int.Parse(s.Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
-					int s2 = int.Parse(s.Substring(3, 2), System.Globalization.NumberStyles.HexNumber);
-					int s3 = int.Parse(s.Substring(6, 2), System.Globalization.NumberStyles.HexNumber);
-					c.ProcessKey(s1);
-					c.ProcessKey(s2);
-					p = c.ProcessKey(s3);
+					int key1 = int.Parse(s.Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
+					int key2 = int.Parse(s.Substring(3, 2), System.Globalization.NumberStyles.HexNumber);
+					int key3 = int.Parse(s.Substring(6, 2), System.Globalization.NumberStyles.HexNumber);
+					c.ProcessKey(key1);
+					c.ProcessKey(key2);
+					p = c.ProcessKey(key3);
 				}
 				catch
 				{
