@@ -604,13 +604,13 @@ namespace WRPN
                     // zero X leaves both exponent and mantissa at 0.
                     long ei = 0;
                     long m = 0;
-                    bool signed = false;
+                    bool negative = false;
                     if (pfvStack.X.FVal != 0)
                     {
                         double fx = pfvStack.X.FVal;
                         if (fx < 0)
                         {
-                            signed = true;
+                            negative = true;
                             fx *= -1;
                         }
 
@@ -621,7 +621,7 @@ namespace WRPN
                         // 4194304000.
                         ei = (long)(Math.Log(fx / Math.Pow(2, 32)) / Math.Log(2));
                         m = (long)(fx / Math.Pow(2, ei));
-                        if (signed) m *= -1;
+                        if (negative) m *= -1;
                     }
                     pfvStack.X.BiVal = new BigInt(ei, pfvWordSize, pfvArithMode);
                     pfvStack.Y.BiVal = new BigInt(m, pfvWordSize, pfvArithMode);
